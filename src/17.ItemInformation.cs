@@ -2,7 +2,6 @@ using System;
 using ZALRIZA.Library.Circulation.Common.Attributes;
 using ZALRIZA.Library.Circulation.Common.Exceptions;
 using ZALRIZA.Library.Circulation.Common.Fields;
-using ZALRIZA.Library.Circulation.SIPV2.Common;
 
 namespace ZALRIZA.Library.Circulation.SIPV2.Messages
 {

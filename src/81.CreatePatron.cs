@@ -3,7 +3,6 @@ using ZALRIZA.Library.Circulation.Common.Attributes;
 using ZALRIZA.Library.Circulation.Common.Exceptions;
 using ZALRIZA.Library.Circulation.Common.Fields;
 using ZALRIZA.Library.Circulation.Common.Types.Enumerations;
-using ZALRIZA.Library.Circulation.SIPV2.Common;
 
 namespace ZALRIZA.Library.Circulation.SIPV2.Messages
 {

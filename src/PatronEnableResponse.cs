@@ -2,7 +2,6 @@ using System;
 using ZALRIZA.Library.Circulation.Common.Attributes;
 using ZALRIZA.Library.Circulation.Common.Types.Flagfields;
 using ZALRIZA.Library.Circulation.Common.Types.Enumerations;
-using ZALRIZA.Library.Circulation.Common.Types.Composites;
 using ZALRIZA.Library.Circulation.Common.Fields;
 
 namespace ZALRIZA.Library.Circulation.SIPV2.Messages
@@ -21,7 +20,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Messages
         /// the populated one.
         /// </summary>
         [PositionedField(Start = 2, End = 15)]
-        public PatronStatus PatronStatus;
+        public ZALRIZA.Library.Circulation.Common.Types.Flagfields.PatronStatus PatronStatus;
         /// <summary>
         /// Three digits, 16 through 18, such as 000 or 027 in the samples.
         /// </summary>
@@ -59,7 +58,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Messages
         /// </summary>
         public PatronEnableResponse()
         {
-            PatronStatus = new PatronStatus();
+            PatronStatus = new ZALRIZA.Library.Circulation.Common.Types.Flagfields.PatronStatus();
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using ZALRIZA.Library.Circulation.Common.Attributes;
 using ZALRIZA.Library.Circulation.Common.Types.Flagfields;
 using ZALRIZA.Library.Circulation.Common.Types.Enumerations;
-using ZALRIZA.Library.Circulation.Common.Types.Composites;
 using ZALRIZA.Library.Circulation.Common.Fields;
 
 namespace ZALRIZA.Library.Circulation.SIPV2.Messages

@@ -2,7 +2,6 @@ using System;
 using ZALRIZA.Library.Circulation.Common.Attributes;
 using ZALRIZA.Library.Circulation.Common.Types.Flagfields;
 using ZALRIZA.Library.Circulation.Common.Types.Enumerations;
-using ZALRIZA.Library.Circulation.Common.Types.Composites;
 using ZALRIZA.Library.Circulation.Common.Fields;
 
 namespace ZALRIZA.Library.Circulation.SIPV2.Messages
@@ -20,7 +19,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Messages
         /// no flag set.
         /// </summary>
         [PositionedField(Start = 2, End = 15)]
-        public PatronStatus PatronStatus = new PatronStatus();
+        public ZALRIZA.Library.Circulation.Common.Types.Flagfields.PatronStatus PatronStatus = new ZALRIZA.Library.Circulation.Common.Types.Flagfields.PatronStatus();
         /// <summary>
         /// 语言代码
         /// </summary>
