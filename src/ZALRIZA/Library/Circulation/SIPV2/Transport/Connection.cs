@@ -1,6 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using ZALRIZA.Library.Circulation.Common.Exceptions;
 using ZALRIZA.Library.Circulation.SIPV2.Messages;
 using ZALRIZA.Library.Common.Logging;
@@ -196,7 +197,8 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 {
                     // The message is encoded again on each pass, so every retry uses a new
                     // sequence number.
-                    encodedMessage = msg.Encode(this.NextSequence);
+                    char sentSequence = this.NextSequence;
+                    encodedMessage = msg.Encode(sentSequence);
                     log.Info(">>> " + encodedMessage);
                     this.Send(encodedMessage);
                     repText = this.Waitfor(this.Terminator);
@@ -208,9 +210,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     // not a decode.
                     if (!String.IsNullOrEmpty(repText) && repText.Length > 2)
                     {
-                        // This passes the sequence field after NextSequence has already moved it
-                        // on, so it holds the next number, not the one just sent.
-                        repMsg = Message.Decode(repText, this.sequence, false);
+                        repMsg = Message.Decode(repText, sentSequence, this.StrictSequenceChecking);
 
                         succeeded = true;
                     }
@@ -242,6 +242,16 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 }
             }
             while (succeeded == false);
+
+            if (this.IdleTimeout > 0)
+            {
+                // Each exchange (re)arms the one-shot timer that closes the connection when idle.
+                if (this.idleTimer != null)
+                {
+                    this.idleTimer.Dispose();
+                }
+                this.idleTimer = new Timer(this.KillConnectionTask, this, this.IdleTimeout, Timeout.Infinite);
+            }
 
             return repMsg;
         }
@@ -308,5 +318,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
         private string strEncoding;
 
         private bool strictSequenceChecking;
+
+        private Timer idleTimer;
     }
 }

@@ -106,9 +106,10 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
             get
             {
                 // Poll returns readable with nothing available when the peer has closed, so that
-                // case is reported as disconnected even if Socket.Connected is still true.
-                return
-                    !(this.socket.Poll(1000, SelectMode.SelectRead) && (this.socket.Available == 0)) ? this.socket.Connected : false;
+                // case is reported as disconnected even if Socket.Connected is still true. A socket
+                // that Disconnect has closed is asked no more, since Poll would throw.
+                return this.socket.Connected
+                    && !(this.socket.Poll(1000, SelectMode.SelectRead) && (this.socket.Available == 0));
             }
         }
 

@@ -115,9 +115,12 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
 
                     byte[] outOptionValues = BitConverter.GetBytes(0);
-                    // Unlike SocketConnection there is no platform check here, so this call may
-                    // throw outside Windows and then be retried through the catch below.
-                    socket.IOControl(IOControlCode.KeepAliveValues, inOptionValues, outOptionValues);
+                    // IOControl KeepAliveValues is only accepted on Windows; other platforms keep
+                    // the default keep-alive timing.
+                    if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+                    {
+                        socket.IOControl(IOControlCode.KeepAliveValues, inOptionValues, outOptionValues);
+                    }
 
                     socket.Connect(this.remoteEP);
 
