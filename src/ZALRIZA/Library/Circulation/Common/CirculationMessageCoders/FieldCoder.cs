@@ -35,7 +35,7 @@ namespace ZALRIZA.Library.Circulation.Common.CirculationMessageCoders
                 EnumMemberAttribute code = member == null ? null : member.GetCustomAttribute<EnumMemberAttribute>();
                 return code == null ? value.ToString() : code.Value;
             }
-            return Convert.ToString(value, CultureInfo.InvariantCulture) ?? "";
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
