@@ -86,6 +86,22 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
         }
 
         [Fact]
+        public void ResendUnderStrictCheckingGivesTheLastReplyAgain()
+        {
+            StandInServer server = new StandInServer(0, false);
+            SocketConnection connection = Configure(new SocketConnection(), server.Start());
+            connection.Connect();
+
+            connection.Send(CheckOut("R1"));
+            CheckOutResponse again = (CheckOutResponse)connection.Send(new ACSResend());
+            Assert.Equal(OK.Yes, again.Ok);
+            Assert.Equal("R1", again.ItemIdentifier);
+
+            connection.Disconnect();
+            server.Stop();
+        }
+
+        [Fact]
         public void WrongChecksumUnderStrictCheckingFails()
         {
             int port = Serve((request, client) => client.Send(Encoding.ASCII.GetBytes("941AY" + request[request.Length - 7] + "AZ0000\r")));
@@ -141,6 +157,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
         {
             StandInServer server = new StandInServer(0, true);
             TelnetConnection connection = Configure(new TelnetConnection(), server.Start());
+            connection.StrEncoding = "GB2312";
             connection.UserNameTitle = "login:";
             connection.UserName = "terminal";
             connection.PasswordTitle = "password:";

@@ -210,7 +210,9 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     // not a decode.
                     if (!String.IsNullOrEmpty(repText) && repText.Length > 2)
                     {
-                        repMsg = Message.Decode(repText, sentSequence, this.StrictSequenceChecking);
+                        // A resend carries no sequence digit and gets the last reply back as it
+                        // was, so only its checksum is checked.
+                        repMsg = Message.Decode(repText, msg is ACSResend ? (char?)null : sentSequence, this.StrictSequenceChecking);
 
                         succeeded = true;
                     }

@@ -95,6 +95,8 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
         {
             try
             {
+                // Code pages such as GB2312 exist only once the provider is registered, as MyEncoder does.
+                System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                 //注意设置windows socket的IOControl原始值
                 uint dummy = 0;
                 byte[] inOptionValues = new byte[Marshal.SizeOf(dummy) * 3];
