@@ -30,7 +30,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Messages
         /// N.
         /// </summary>
         [PositionedField(Start = 3, End = 3)] public bool Resensitize;
-        [PositionedField(Start = 4, End = 4)] public bool MagneticMedia;
+        [PositionedField(Start = 4, End = 4)] public MagneticMedia MagneticMedia;
         [PositionedField(Start = 5, End = 5)] public bool Alert;
 
         /// <summary>

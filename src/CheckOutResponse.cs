@@ -36,7 +36,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Messages
         ///     磁条图书/芯片指示器
         /// </summary>
         [PositionedField(Start = 4, End = 4)]
-        public bool MagneticMedia;
+        public MagneticMedia MagneticMedia;
 
         /// <summary>
         ///     通过抗干扰仪消磁标识必须选<True/>

@@ -27,7 +27,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Messages
         public bool RenewalOk;
 
         [PositionedField(Start = 4, End = 4)]
-        public bool MagneticMedia;
+        public MagneticMedia MagneticMedia;
 
         [PositionedField(Start = 5, End = 5)]
         public bool Desensitize;

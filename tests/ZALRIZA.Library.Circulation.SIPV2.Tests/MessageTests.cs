@@ -25,9 +25,6 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
             { "CheckIn populated", "another layout" },
             { "BlockPatron default", "another layout" },
             { "BlockPatron populated", "another layout" },
-            { "CheckInResponse default", "U in a Y/N flag" },
-            { "CheckOutResponse default", "U in a Y/N flag" },
-            { "RenewResponse default", "U in a Y/N flag" },
             { "PatronInformationResponse default", "counts of spaces" },
             { "CheckOutResponse populated", "a word in a decimal tag (BVfeeAmount)" },
             { "ItemInformationResponse populated", "a word in a decimal tag (BVfeeAmount)" },
@@ -136,7 +133,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
         [Fact]
         public void MyEncoderCarriesAnselAndGb2312()
         {
-            Assert.Equal(Encoding.ASCII.GetBytes("abc"), MyEncoder.GetBytes("ANSEL", "abc\u00e9def"));
+            Assert.Equal(Encoding.ASCII.GetBytes("abcdef"), MyEncoder.GetBytes("ANSEL", "abc\u00e9def"));
 
             byte[] bytes = MyEncoder.GetBytes("GB2312", "读者证号");
             Assert.Equal(8, bytes.Length);

@@ -45,14 +45,12 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
             MyBites mybyte=new MyBites();
             for (int i = 0; i < text.Length; i++)
             {
-                // The cast keeps only the low byte of the UTF-16 char, so a character above 255
-                // wraps before the check below.
                 byte bt = (byte)text.Substring(i,1)[0];
-                // Encoding stops at the first byte above 126 and drops everything after it, so
-                // "abcé" gives only 3 bytes.
-                if (Convert.ToInt16(bt) > 126)
+                // The character itself is checked, not the cast's low byte: one above 126 is left
+                // out and the rest is kept, so "abcédef" gives "abcdef".
+                if (Convert.ToInt32(text[i]) > 126)
                 {
-                    break;
+                    continue;
                 }
                 mybyte.add(bt);
             }

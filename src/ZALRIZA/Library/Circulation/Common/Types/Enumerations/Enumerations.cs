@@ -132,6 +132,17 @@ namespace ZALRIZA.Library.Circulation.Common.Types.Enumerations
         [EnumMember(Value = "010")] BookWithAudioTape,
     }
 
+    /// <summary>
+    /// The magnetic media flag of the checkout, checkin and renew replies: Y, N, or U when it is
+    /// not known.
+    /// </summary>
+    public enum MagneticMedia
+    {
+        [EnumMember(Value = "U")] Unknown,
+        [EnumMember(Value = "Y")] Yes,
+        [EnumMember(Value = "N")] No,
+    }
+
     public enum HoldMode
     {
         [EnumMember(Value = "+")] Add,
