@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -26,6 +27,22 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
             connection.Terminator = "\r";
             connection.StrEncoding = "ASCII";
             connection.StrictSequenceChecking = true;
+            return connection;
+        }
+
+        /// <summary>
+        /// A telnet connection in GB2312 that logs in at the login: and password: prompts, then
+        /// waits for ready.
+        /// </summary>
+        private static TelnetConnection Telnet(int port)
+        {
+            TelnetConnection connection = Configure(new TelnetConnection(), port);
+            connection.StrEncoding = "GB2312";
+            connection.UserNameTitle = "login:";
+            connection.UserName = "terminal";
+            connection.PasswordTitle = "password:";
+            connection.Password = "secret";
+            connection.ServerInfo = "ready";
             return connection;
         }
 
@@ -134,7 +151,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
             connection.Connect();
 
             Assert.Throws<RetriesExceeded>(() => connection.Send(new Login()));
-            Assert.Equal(connection.RetryAttempts + 2, requests);
+            Assert.Equal(connection.RetryAttempts + 1, requests);
         }
 
         [Fact]
@@ -156,13 +173,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
         public void CheckOutOverTelnetAfterLogin()
         {
             StandInServer server = new StandInServer(0, true);
-            TelnetConnection connection = Configure(new TelnetConnection(), server.Start());
-            connection.StrEncoding = "GB2312";
-            connection.UserNameTitle = "login:";
-            connection.UserName = "terminal";
-            connection.PasswordTitle = "password:";
-            connection.Password = "secret";
-            connection.ServerInfo = "ready";
+            TelnetConnection connection = Telnet(server.Start());
             connection.Connect();
 
             CheckOutResponse reply = (CheckOutResponse)connection.Send(CheckOut("T1"));
@@ -172,6 +183,65 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
 
             connection.Disconnect();
             server.Stop();
+        }
+
+        /// <summary>
+        /// A telnet server that opens with plain text, splits an option across two chunks, follows
+        /// its prompts with a go-ahead, an escaped 0xFF and a sub-negotiation, and answers a login
+        /// sent in GB2312. No prompt may be missed, so no wait runs into ConnectionTimeout.
+        /// </summary>
+        [Fact]
+        public void TelnetLoginGetsPastTheServersCommandsAndSendsInItsEncoding()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            TelnetConnection connection = Telnet(((IPEndPoint)listener.LocalEndpoint).Port);
+            List<string> lines = new List<string>();
+            new Thread(() =>
+            {
+                using (Socket client = listener.AcceptSocket())
+                {
+                    Func<string> readLine = () =>
+                    {
+                        List<byte> line = new List<byte>();
+                        byte[] buffer = new byte[1];
+                        while (client.Receive(buffer) > 0 && buffer[0] != '\n')
+                        {
+                            line.Add(buffer[0]);
+                        }
+                        return Encoding.Latin1.GetString(line.ToArray());
+                    };
+                    Action<string> write = text => client.Send(Encoding.Latin1.GetBytes(text));
+                    // The first chunks each go out once the connection has read the one before.
+                    write("Welcome\r\n");
+                    SpinWait.SpinUntil(() => connection.WorkingData.Contains("Welcome"), 2000);
+                    write("\xFF\xFB");
+                    SpinWait.SpinUntil(() => !connection.WorkingData.Contains("Welcome"), 2000);
+                    write("\x01login: \xFF\xF9");
+                    lines.Add(readLine());
+                    write("OK \xFF\xFFPassword: \xFF\xFA\x18\x01\xFF\xF0");
+                    lines.Add(readLine());
+                    write("ready\r\n");
+                    string request = readLine();
+                    lines.Add(Encoding.GetEncoding("GB2312").GetString(Encoding.Latin1.GetBytes(request)));
+                    string reply = "941AY" + request[request.Length - 8] + "AZ";
+                    write(reply + Message.CalculateChecksum(reply) + "\r");
+                    readLine();
+                }
+                listener.Stop();
+            }) { IsBackground = true }.Start();
+            Task<Message> login = Task.Factory.StartNew(() =>
+            {
+                connection.Connect();
+                return connection.Send(new Login { LoginUserId = "馆员", LoginPassword = "secret" });
+            }, TaskCreationOptions.LongRunning);
+
+            Assert.True(login.Wait(connection.ConnectionTimeout), "a wait ran into ConnectionTimeout");
+            Assert.Equal(OK.Yes, ((LoginResponse)login.Result).Ok);
+            Assert.EndsWith("terminal", lines[0]);
+            Assert.EndsWith("secret", lines[1]);
+            Assert.Contains("CN馆员|", lines[2]);
+            connection.Disconnect();
         }
     }
 }

@@ -220,9 +220,9 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     {
                         if (this.Connected)
                         {
-                            // Since count starts at 0 and the check comes before the increment, up
-                            // to RetryAttempts + 2 sends go out before RetriesExceeded is thrown.
-                            if (count > this.RetryAttempts)
+                            // count is the number of retries so far, so RetryAttempts + 1 sends go
+                            // out before RetriesExceeded is thrown.
+                            if (count >= this.RetryAttempts)
                             {
                                 log.Error(String.Format("Retries {0} Exceeded RetryAttempts {1} during Send, throw RetriesExceeded", count, this.RetryAttempts));
                                 throw new RetriesExceeded();

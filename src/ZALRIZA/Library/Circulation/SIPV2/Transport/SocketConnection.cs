@@ -40,12 +40,11 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 IPAddress[] ips = Dns.GetHostAddresses(this.Host);
                 if (ips.Length > 0)
                 {
-                    // Only the first resolved address is used and the socket is IPv4, so a host
-                    // that resolves only to IPv6 will fail to connect.
+                    // Only the first resolved address is used, with a socket of its own family.
                     IPEndPoint socketEP = new IPEndPoint(ips[0], this.Port);
 
                     // Set up tcp socket.
-                    this.socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    this.socket = new Socket(socketEP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                     // The receive timeout is in milliseconds; 0 means reads block with no limit.
                     socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, this.ConnectionTimeout);
                     //开启KeepAlive功能
@@ -79,7 +78,12 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
             catch (Exception e)
             {
                 // Each failure calls Connect again with one fewer attempt after RetryWait ms, so
-                // the total is retryAttempts + 1 tries.
+                // the total is retryAttempts + 1 tries. The socket of the failed try is closed
+                // before the next try makes a new one.
+                if (this.socket != null)
+                {
+                    this.socket.Close();
+                }
                 if (retryAttempts > 0)
                 {
                     //put a delay between reconnect retry attempts
@@ -181,7 +185,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 }
                 catch (Exception se)
                 {
-                    log.Error(se.GetType().Name + " during wait for return data, message: ", se.Message);
+                    log.Error(se.GetType().Name + " during wait for return data, message: {0}", se.Message);
                     throw se;
                 }
             }

@@ -54,7 +54,15 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
         private const char VALUE = '1';
         private const char ESC = '2';
         private const char USERVAR = '3';
-        private string m_strResp;
+        private string m_strResp = "";
+        /// <summary>
+        /// The start of a command cut off at the end of the last chunk, finished by the next one.
+        /// </summary>
+        private string m_strOptionRest = "";
+        /// <summary>
+        /// 1 while a receive is pending, so that a send starts none beside it.
+        /// </summary>
+        private int m_iReceivePending = 0;
         private Socket socket = null;
         private IPEndPoint remoteEP;
         #endregion"members"
@@ -113,7 +121,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     this.remoteEP = new IPEndPoint(ips[0], Port);
 
                     //Create a Stream socket and connect to server
-                    this.socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    this.socket = new Socket(this.remoteEP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                     socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
 
                     byte[] outOptionValues = BitConverter.GetBytes(0);
@@ -127,6 +135,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     socket.Connect(this.remoteEP);
 
                     AsyncCallback recieveData = new AsyncCallback(OnRecievedData);
+                    m_iReceivePending = 1;
                     // Receiving has to start before the login prompts are awaited, because Waitfor
                     // only polls text that the receive callback fills in.
                     socket.BeginReceive(this.m_byBuff, 0, this.m_byBuff.Length,
@@ -159,6 +168,11 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
             }
             catch (Exception e)
             {
+                // The socket of the failed try is closed before the next try makes a new one.
+                if (this.socket != null)
+                {
+                    this.socket.Close();
+                }
                 if (retryAttempts > 0)
                 {
                     //put a delay between reconnect retry attempts
@@ -268,7 +282,8 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     }
 
                     // Answers every option collected from this chunk before the next receive is
-                    // started by DispatchMessage.
+                    // started by DispatchMessage, now that the buffer has been read.
+                    m_iReceivePending = 0;
                     RespondToOptions(); // send response to remote
                 }
             }
@@ -293,8 +308,8 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 {
                     ArrangeReply(strOption);
                 }
-                // This is sent even when no option was found; m_strResp is then null and
-                // DispatchMessage throws, which surfaces as the logged error in OnRecievedData.
+                // This is sent even when no option was found, as an empty send whose callback
+                // starts the next receive.
                 DispatchMessage(m_strResp);
                 this.m_strResp = "";
                 // The list is cleared once all answers are sent, so one option is never answered
@@ -316,13 +331,15 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
         private string ProcessOptions(byte[] m_strLineToProcess)
         {
             string strMessage="";
-            string strBuffer="";
+            // A command cut off at the end of the last chunk goes before this one.
+            string strBuffer=m_strOptionRest;
             string strSubOption="";
             bool fLoopExit=false;
             int iPosIAC=0;
             int iEndSubOption=0;
             try
             {
+                m_strOptionRest="";
                 for (int i = 0; i < m_strLineToProcess.Length;i++)
                 {
                     char c = Convert.ToChar(m_strLineToProcess[i]);
@@ -340,8 +357,15 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     if (iPosIAC != -1)
                     {
                         strMessage += strBuffer.Substring(0,iPosIAC);
-                        // An IAC as the last byte has no next char, so this throws and the whole
-                        // chunk fails.
+                        // A command that the chunk ends before its last byte (a lone IAC, IAC and a
+                        // verb, a sub-negotiation without SE) is kept for the next chunk.
+                        if ((iPosIAC+1==len)
+                            ||((iPosIAC+2==len)&&(strBuffer[iPosIAC+1]>=WILL)&&(strBuffer[iPosIAC+1]<=DONT))
+                            ||((strBuffer[iPosIAC+1]==SB)&&(strBuffer.IndexOf(Convert.ToString(SE),iPosIAC)==-1)))
+                        {
+                            m_strOptionRest=strBuffer.Substring(iPosIAC);
+                            break;
+                        }
                         char cNextChar=strBuffer[iPosIAC+1];
                         if((cNextChar==DO)||(cNextChar==DONT)||(cNextChar==WILL)||(cNextChar==WONT))
                         {
@@ -349,30 +373,29 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                             // code.
                             strSubOption=strBuffer.Substring(iPosIAC,3);
                             string strTemp=strBuffer.Substring(iPosIAC+3);
-                            // The text before IAC was already added above, so it gets added twice
-                            // here.
-                            strMessage+=strBuffer.Substring(0,iPosIAC);
                             m_ListOptions.Add(strSubOption);
                             strBuffer=strTemp;
                         }
                         else if(cNextChar==IAC)
                         {
                             // IAC IAC is an escaped 0xFF byte; one IAC is kept as data and the
-                            // loop goes on.
-                            strMessage=strBuffer.Substring(0,iPosIAC);
-                            strBuffer=strBuffer.Substring(iPosIAC+1);
+                            // loop goes on after both.
+                            strMessage+=Convert.ToString(IAC);
+                            strBuffer=strBuffer.Substring(iPosIAC+2);
                         }
                         else if(cNextChar==SB)
                         {
-                            strMessage=strBuffer.Substring(0,iPosIAC);
-                            iEndSubOption=strBuffer.IndexOf(Convert.ToString(SE));
-                            // The second argument is used as a length, so the slice is exact only
-                            // when the sub-negotiation starts at index 0.
-                            strSubOption=strBuffer.Substring(iPosIAC,iEndSubOption);
+                            // The sub-negotiation runs from its IAC through the SE after it.
+                            iEndSubOption=strBuffer.IndexOf(Convert.ToString(SE),iPosIAC);
+                            strSubOption=strBuffer.Substring(iPosIAC,iEndSubOption-iPosIAC+1);
                             m_ListOptions.Add(strSubOption);
-                            // The rest still starts with SE and is not an IAC, so it falls into
-                            // the message text on the next pass.
-                            strBuffer=strBuffer.Substring(iEndSubOption);
+                            strBuffer=strBuffer.Substring(iEndSubOption+1);
+                        }
+                        else
+                        {
+                            // Any other command, such as go-ahead, is IAC and one byte, and is
+                            // dropped.
+                            strBuffer=strBuffer.Substring(iPosIAC+2);
                         }
                     }
                     else
@@ -557,13 +580,13 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 // mixed with older text.
                 strWorkingDataX = "";
                 message += "\n"; // Apend trailer " line break"
-                // A round trip through the encoding turns characters it cannot map into its
-                // fallback character; the bytes sent are still the low byte of each char.
-                message = Encoding.GetEncoding(StrEncoding).GetString(Encoding.GetEncoding(StrEncoding).GetBytes(message));
+                // The text is encoded in StrEncoding and each byte carried as one char, since
+                // DispatchMessage sends the low byte of each char.
+                string strBytes = Encoding.GetEncoding("ISO-8859-1").GetString(Encoding.GetEncoding(StrEncoding).GetBytes(message));
 
                 if (socket.Connected)
                 {
-                    DispatchMessage(message);
+                    DispatchMessage(strBytes);
                 }
             }
             catch (Exception e)
@@ -579,8 +602,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 Byte[] m_ByBuffTemp = new Byte[strText.Length];
                 for(int i = 0; i< strText.Length;i++)
                 {
-                    // Convert.ToByte throws for any char above 255, so text outside Latin-1 fails
-                    // here with a ConnectionFailure.
+                    // Each char stands for one byte, as InternalSend and the option answers give them.
                     byte b = Convert.ToByte(strText[i]);
                     m_ByBuffTemp[i] = b ;                                
                 }
@@ -589,13 +611,13 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                         (delegate(IAsyncResult ar)
                         {
                             Socket localSocket = (Socket)ar.AsyncState;
-                            if (localSocket.Connected)
+                            // A new receive is started after a send only when none is waiting,
+                            // so that two receives never share the buffer.
+                            if (localSocket.Connected && Interlocked.CompareExchange(ref m_iReceivePending, 1, 0) == 0)
                             {
                                 try
                                 {
                                     AsyncCallback recieveData = new AsyncCallback(OnRecievedData);
-                                    // A new receive is started after every send, even if the
-                                    // previous receive is still waiting.
                                     localSocket.BeginReceive(this.m_byBuff, 0, this.m_byBuff.Length,
                                         SocketFlags.None, recieveData, localSocket);
 
