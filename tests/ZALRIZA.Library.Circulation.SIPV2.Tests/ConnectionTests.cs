@@ -191,7 +191,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
         /// sent in GB2312. No prompt may be missed, so no wait runs into ConnectionTimeout.
         /// </summary>
         [Fact]
-        public void TelnetLoginGetsPastTheServersCommandsAndSendsInItsEncoding()
+        public async Task TelnetLoginGetsPastTheServersCommandsAndSendsInItsEncoding()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -236,8 +236,8 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Tests
                 return connection.Send(new Login { LoginUserId = "馆员", LoginPassword = "secret" });
             }, TaskCreationOptions.LongRunning);
 
-            Assert.True(login.Wait(connection.ConnectionTimeout), "a wait ran into ConnectionTimeout");
-            Assert.Equal(OK.Yes, ((LoginResponse)login.Result).Ok);
+            Assert.True(await Task.WhenAny(login, Task.Delay(connection.ConnectionTimeout)) == login, "a wait ran into ConnectionTimeout");
+            Assert.Equal(OK.Yes, ((LoginResponse)await login).Ok);
             Assert.EndsWith("terminal", lines[0]);
             Assert.EndsWith("secret", lines[1]);
             Assert.Contains("CN馆员|", lines[2]);
