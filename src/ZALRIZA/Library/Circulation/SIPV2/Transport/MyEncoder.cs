@@ -42,19 +42,18 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
         /// <returns></returns>
         private static byte[] GetANSELBytes(string text)
         {
-            MyBites mybyte=new MyBites();
+            ByteBuffer buffer=new ByteBuffer();
             for (int i = 0; i < text.Length; i++)
             {
-                byte bt = (byte)text.Substring(i,1)[0];
                 // The character itself is checked, not the cast's low byte: one above 126 is left
                 // out and the rest is kept, so "abcédef" gives "abcdef".
-                if (Convert.ToInt32(text[i]) > 126)
+                if (text[i] > 126)
                 {
                     continue;
                 }
-                mybyte.add(bt);
+                buffer.Add((byte)text[i]);
             }
-            return mybyte.GetBytes;
+            return buffer.Bytes;
         }
 
         /// <summary>

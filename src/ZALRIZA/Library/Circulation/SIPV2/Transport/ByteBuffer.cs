@@ -7,30 +7,29 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
     /// Growable byte buffer used to collect encoded output one byte at a time; starts empty, so an
     /// empty input yields a zero-length array rather than null.
     /// </summary>
-    internal class MyBites
+    internal class ByteBuffer
     {
-        private byte[] _mybyte;
+        private byte[] _bytes;
 
-        public MyBites()
+        public ByteBuffer()
         {
-            this._mybyte = new byte[0];
+            this._bytes = new byte[0];
         }
 
         /// <summary>
         /// add new byte
         /// </summary>
         /// <param name="abyte"></param>
-        public void add(byte abyte)
+        public void Add(byte abyte)
         {
             try
             {
                 // Each add reallocates and copies the whole array, so building n bytes costs O(n
                 // squared) copying.
-                byte[] temp = new byte[_mybyte.Length + 1];
-                _mybyte.CopyTo(temp, 0);
+                byte[] temp = new byte[_bytes.Length + 1];
+                _bytes.CopyTo(temp, 0);
                 temp[temp.Length - 1] = abyte;
-                this._mybyte = new byte[temp.Length];
-                temp.CopyTo(_mybyte, 0);
+                this._bytes = temp;
             }
             catch (Exception e)
             {
@@ -41,19 +40,19 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
         /// <summary>
         /// clear byte array
         /// </summary>
-        public void clear()
+        public void Clear()
         {
-            this._mybyte = new byte[0];
+            this._bytes = new byte[0];
         }
 
         /// <summary>
         /// get byte array
         /// </summary>
-        public byte[] GetBytes
+        public byte[] Bytes
         {
             // Returns the internal array itself, not a copy; a later clear replaces it, but a
             // caller holding the old array keeps its contents.
-            get { return this._mybyte; }
+            get { return this._bytes; }
         }
     }
 }
