@@ -25,17 +25,16 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
             try
             {
                 //注意设置windows socket的IOControl原始值
-                uint dummy = 0;
                 // The Windows keep-alive structure is three 32-bit values: on/off, idle time
                 // before the first probe, and the probe interval, here 1 hour and 15 seconds in
                 // milliseconds.
-                byte[] inOptionValues = new byte[Marshal.SizeOf(dummy) * 3];
+                byte[] inOptionValues = new byte[sizeof(uint) * 3];
                 //是否启用keep-alive
                 BitConverter.GetBytes((uint)1).CopyTo(inOptionValues, 0);
                 //多长时间后开始第一次探测
-                BitConverter.GetBytes((uint)3600 * 1000).CopyTo(inOptionValues, Marshal.SizeOf(dummy));
+                BitConverter.GetBytes((uint)3600 * 1000).CopyTo(inOptionValues, sizeof(uint));
                 //探测时间间隔
-                BitConverter.GetBytes((uint)15 * 1000).CopyTo(inOptionValues, Marshal.SizeOf(dummy) * 2);
+                BitConverter.GetBytes((uint)15 * 1000).CopyTo(inOptionValues, sizeof(uint) * 2);
 
                 IPAddress[] ips = Dns.GetHostAddresses(this.Host);
                 if (ips.Length > 0)
@@ -154,7 +153,6 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
             int readLen;
             int _index = 1;
 
-            // PATCH 
             // Give the TcpStack some advanced warning so it can populate its readstream.DataAvailable
             // during the first interation of this while loop
 

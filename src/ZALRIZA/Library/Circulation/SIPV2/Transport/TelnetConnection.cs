@@ -106,14 +106,13 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 // Code pages such as GB2312 exist only once the provider is registered, as MyEncoder does.
                 System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                 //注意设置windows socket的IOControl原始值
-                uint dummy = 0;
-                byte[] inOptionValues = new byte[Marshal.SizeOf(dummy) * 3];
+                byte[] inOptionValues = new byte[sizeof(uint) * 3];
                 //是否启用keep-alive
                 BitConverter.GetBytes((uint)1).CopyTo(inOptionValues, 0);
                 //多长时间后开始第一次探测
-                BitConverter.GetBytes((uint)60 * 1000).CopyTo(inOptionValues, Marshal.SizeOf(dummy));
+                BitConverter.GetBytes((uint)60 * 1000).CopyTo(inOptionValues, sizeof(uint));
                 //探测时间间隔
-                BitConverter.GetBytes((uint)15 * 1000).CopyTo(inOptionValues, Marshal.SizeOf(dummy) * 2);
+                BitConverter.GetBytes((uint)15 * 1000).CopyTo(inOptionValues, sizeof(uint) * 2);
 
                 IPAddress[] ips = Dns.GetHostAddresses(Host);
                 if (ips.Length > 0)
