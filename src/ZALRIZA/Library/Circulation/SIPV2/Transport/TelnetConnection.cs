@@ -216,7 +216,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                         {
                             if (c == '\r')
                             {
-                                dataStr += Convert.ToString("\r\n");
+                                dataStr += "\r\n";
                             }
                             else
                             {
@@ -229,7 +229,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     // temp.
                     if (n == 0)
                     {
-                        dataStr = Convert.ToString("\r\n");
+                        dataStr = "\r\n";
                     }
                     byte[] temp = new byte[n];
                     for (int j = 0; j < n; j++)
@@ -371,9 +371,8 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                             // DO, DONT, WILL and WONT are three bytes long: IAC, verb, option
                             // code.
                             strSubOption=strBuffer.Substring(iPosIAC,3);
-                            string strTemp=strBuffer.Substring(iPosIAC+3);
                             m_ListOptions.Add(strSubOption);
-                            strBuffer=strTemp;
+                            strBuffer=strBuffer.Substring(iPosIAC+3);
                         }
                         else if(cNextChar==IAC)
                         {
@@ -433,7 +432,6 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 bool fValidOption = false;
                 char ch1;
                 char ch2;
-                char chReply;
                 // Anything shorter than IAC, verb and option cannot be answered and is skipped.
                 if (strOption.Length < 3)
                 {
@@ -459,36 +457,31 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     // negative verbs get their negative answers.
                     if (ch1 == DO) // DO
                     {
-                        chReply = WILL;
-                        m_strResp += chReply.ToString();
+                        m_strResp += WILL.ToString();
                         m_strResp += ch2.ToString();
                     }
                     if (ch1 == DONT) // DONT
                     {
-                        chReply = WONT;
-                        m_strResp += chReply.ToString();
+                        m_strResp += WONT.ToString();
                         m_strResp += ch2.ToString();
                     }
                     if (ch1 == WILL) // WILL
                     {
-                        chReply = DO;
-                        m_strResp += chReply.ToString();
+                        m_strResp += DO.ToString();
                         m_strResp += ch2.ToString();
                     }
                     if (ch1 == WONT) // WONT
                     {
-                        chReply = DONT;
-                        m_strResp += chReply.ToString();
+                        m_strResp += DONT.ToString();
                         m_strResp += ch2.ToString();
                     }
-                    // strOption[3] being '1' (SEND) asks for a value; the answer is IS, sent as
-                    // char '0', with an empty value, then IAC SE.
-                    if (ch1 == SB && strOption[3] == '1') // Sub Option
+                    // strOption[3] being SEND asks for a value; the answer is IS with an empty
+                    // value, then IAC SE.
+                    if (ch1 == SB && strOption[3] == SEND) // Sub Option
                     {
-                        chReply = SB;
-                        m_strResp += chReply.ToString();
+                        m_strResp += SB.ToString();
                         m_strResp += ch2.ToString();
-                        m_strResp += "0";
+                        m_strResp += IS.ToString();
                         m_strResp += IAC.ToString();
                         m_strResp += SE.ToString();
                     }
@@ -499,26 +492,22 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                     // asking.
                     if (ch1 == DO) // DO
                     {
-                        chReply = WONT;
-                        m_strResp += chReply.ToString();
+                        m_strResp += WONT.ToString();
                         m_strResp += ch2.ToString();
                     }
                     if (ch1 == DONT) // DONT
                     {
-                        chReply = WONT;
-                        m_strResp += chReply.ToString();
+                        m_strResp += WONT.ToString();
                         m_strResp += ch2.ToString();
                     }
                     if (ch1 == WILL) // WILL
                     {
-                        chReply = DONT;
-                        m_strResp += chReply.ToString();
+                        m_strResp += DONT.ToString();
                         m_strResp += ch2.ToString();
                     }
                     if (ch1 == WONT) // WONT
                     {
-                        chReply = DONT;
-                        m_strResp += chReply.ToString();
+                        m_strResp += DONT.ToString();
                         m_strResp += ch2.ToString();
                     }
                 }
@@ -602,8 +591,7 @@ namespace ZALRIZA.Library.Circulation.SIPV2.Transport
                 for(int i = 0; i< strText.Length;i++)
                 {
                     // Each char stands for one byte, as InternalSend and the option answers give them.
-                    byte b = Convert.ToByte(strText[i]);
-                    m_ByBuffTemp[i] = b ;                                
+                    m_ByBuffTemp[i] = Convert.ToByte(strText[i]);
                 }
                 IAsyncResult asynSend = socket.BeginSend(m_ByBuffTemp, 0, m_ByBuffTemp.Length,
                     SocketFlags.None, new AsyncCallback
